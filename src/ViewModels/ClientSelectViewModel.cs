@@ -1,5 +1,4 @@
 using Common;
-using Common.CustomException;
 using Common.Utils;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using SMS.Base.Data;
 using Common.Utils;
 using Common.Models;
-using DataAccess;
 using SMS.Base.Models;
 using System.Data.SqlClient;
 using System.Linq;
@@ -161,7 +160,7 @@ namespace SMS.Base.ViewModels
                 };
                 var param = JsonConvert.SerializeObject(orderSmsModel);
                 // The timeout is 300000 ms, five minutes, to allow large number lists.
-                var result = DataRequestNew.Post<String>("/OrderSmsService/add", param, 300000);
+                var result = DataAccess.DataRequestNew.Post<String>("/OrderSmsService/add", param, 300000);
                 if (result.Status == "success")
                 {
                     Toast.Show(Language.Get("Lang.SaveSuccess"));

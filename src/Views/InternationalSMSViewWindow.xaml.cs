@@ -1,6 +1,5 @@
 using Common;
 using Common.Controls;
-using Common.CustomException;
 using Common.Utils;
 using SMS.Base.CommonView;
 using SMS.Base.Data;
