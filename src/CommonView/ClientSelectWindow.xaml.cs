@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Collections.Generic;
 using System.Data;
+using SMS.Base.ViewModels;
 
 namespace SMS.Base.CommonView
 {
@@ -30,6 +31,7 @@ namespace SMS.Base.CommonView
         public ClientSelectWindow() : base()
         {
             InitializeComponent();
+            Loaded += (sender, e) => (DataContext as ClientSelectViewModel).LoadedCommand.Execute(null);
         }
     }
 }

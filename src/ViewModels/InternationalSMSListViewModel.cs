@@ -86,6 +86,7 @@ namespace SMS.Base.ViewModels
             set
             {
                 this._mergedExpressModelLists = value;
+                RaisePropertyChanged("MergedExpressModelLists");
             }
         }
 
@@ -110,6 +111,7 @@ namespace SMS.Base.ViewModels
             set
             {
                 this._mergedServiceTypeLists = value;
+                RaisePropertyChanged("MergedServiceTypeLists");
             }
         }
 
