@@ -1,4 +1,4 @@
--- The stand-in's database, made anew at every start.
+-- Stand-in for the order-SMS service's database: made anew at every start of stubs/Server.
 create table t_client (id integer primary key, name text, manager_name text, create_date text, status integer);
 create table t_service_type (id integer primary key, name text, status integer);
 create table t_express_model (id integer primary key, code text, name text, status integer);
