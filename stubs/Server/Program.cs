@@ -52,7 +52,7 @@ app.MapPost("/OrderSmsService/query", (QueryBody body) => Answer(() =>
     Filter(body.SendStatus, "Status = @sendStatus", "@sendStatus");
     Filter(body.CreateUser, "CreateUser like '%' || @createUser || '%'", "@createUser");
     Filter(body.StartTime == null ? null : Iso(body.StartTime.Value), "CreateDate >= @startTime", "@startTime");
-    Filter(body.EndTime == null ? null : Iso(body.EndTime.Value), "CreateDate <= @endTime", "@endTime");
+    Filter(body.EndTime == null ? null : Iso(body.EndTime.Value.AddDays(1)), "CreateDate < @endTime", "@endTime");
     var numbers = body.NumberLists ?? new List<string>();
     if (numbers.Count > 0)
     {
