@@ -510,7 +510,7 @@ namespace SMS.Base.ViewModels
                 var worker = new BackgroundWorker();
                 // This runs on a worker thread. e.Result is set only when the status is "success",
                 // so on failure the completed handler sees null and shows the empty-result toast
-                // after the message box.
+                // after the message box. A request that throws is shown there the same way.
                 worker.DoWork += (sender, e) =>
                 {
                     IsLoading = true;
@@ -526,7 +526,8 @@ namespace SMS.Base.ViewModels
                 // further pages arrive.
                 worker.RunWorkerCompleted += (sender, e) =>
                 {
-                    var list = e.Result as ObservableCollection<SMS.Base.Models.InternationalSMSListModel>;
+                    if (e.Error != null) MessageBox.Show(e.Error.Message + ",请重试", "提示");
+                    var list = e.Error == null ? e.Result as ObservableCollection<SMS.Base.Models.InternationalSMSListModel> : null;
                     if (list != null && list.Count > 0)
                     {
                         if (InternationalSMSDataList == null || InternationalSMSDataList.Count == 0)
