@@ -115,18 +115,19 @@ namespace SMS.Base.ViewModels
                     this.IsLoading = true;
                     DataTable dt = _template.Clone();
 
+                    string sql;
                     //更加权限添加录单员条件
                     if (UserPermition.HasPermition("Q_Client"))
                     {
                         string strWhere = string.Format(" 1=1 and u.manager_name = '{0}'", Application.Current.Properties["Account"].ToString().Replace("'", "''"));
-                        this.BaseSql = string.Format(this.BaseSql, strWhere);
+                        sql = string.Format(this.BaseSql, strWhere);
                     }
                     else
                     {
-                        this.BaseSql = string.Format(this.BaseSql, "1=1");
+                        sql = string.Format(this.BaseSql, "1=1");
                     }
 
-                    DataTable temp = DataAccess.DataRequest.Query(this.BaseSql, true);
+                    DataTable temp = DataAccess.DataRequest.Query(sql, true);
 
                     // A null keyword is treated as empty, which keeps every row.
                     var keyWord = this.KeyWords == null ? "" : this.KeyWords.Trim();
