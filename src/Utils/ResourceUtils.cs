@@ -25,8 +25,7 @@ namespace SMS.Base.Utils
         {
             if (value != null && value != DBNull.Value)
             {
-                string res = Language.Get("Lang.Enum." + type + "." + value);
-                return res;
+                return Language.Get("Lang.Enum." + type + "." + value);
             }
             return value as String;
         }

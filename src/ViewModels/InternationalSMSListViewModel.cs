@@ -387,8 +387,8 @@ namespace SMS.Base.ViewModels
             MenuCommand = new DelegateCommand<string>(MenuClick);
             SelectClientCommand = new DelegateCommand(SelectClient);
             OperaterExportCommand = new DelegateCommand<DataGrid>(OperaterExport);
-            SelectServiceTypeCommand = new DelegateCommand(new Action(this.SelectServiceType));
-            SelectExpressModelCommand = new DelegateCommand(new Action(this.SelectExpressModel));
+            SelectServiceTypeCommand = new DelegateCommand(SelectServiceType);
+            SelectExpressModelCommand = new DelegateCommand(SelectExpressModel);
             RemoveSelectedItemCommand = new DelegateCommand(RemoveSelectedItem);
             KeepSelectedItemCommand = new DelegateCommand(KeepSelectedItem);
             SaveSelectedCommand = new DelegateCommand(SaveSelected);
@@ -489,7 +489,7 @@ namespace SMS.Base.ViewModels
                     string[] lists = Regex.Split(NumberList, "\n|\r\n|\r", RegexOptions.IgnoreCase);
                     foreach (var item in lists)
                     {
-                        string waybillNum = item.ToString().Trim();
+                        string waybillNum = item.Trim();
                         if (waybillNum.Equals(""))
                         {
                             continue;
@@ -645,7 +645,7 @@ namespace SMS.Base.ViewModels
             if (list.Count.Equals(0))
             {
                 //如果表格列表为0，则需要判断是否选择数据
-                if (InternationalSMSDataList?.Where(i => bool.Parse(i.IsSelected.ToString()))?.Count() == 0)
+                if (InternationalSMSDataList?.Where(i => i.IsSelected)?.Count() == 0)
                 {
                     MessageBox.Show(SMS.Base.Data.Language.Get("Lang.SelectExportData"));
                     return;
@@ -701,7 +701,7 @@ namespace SMS.Base.ViewModels
                 // The selected rows are copied into a list first, because removing items from the
                 // collection while the Where query is still reading it would throw during
                 // enumeration.
-                var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList() ?? null;
+                var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList();
                 foreach (SMS.Base.Models.InternationalSMSListModel item in list)
                 {
                     // Items are removed from the existing collection in place. After
@@ -732,7 +732,7 @@ namespace SMS.Base.ViewModels
 
                 // Unlike RemoveSelectedItem, this builds a new collection and assigns it, so the
                 // grid rebinds and the previous collection, possibly SaveData, is left as it was.
-                var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList() ?? null;
+                var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList();
                 ObservableCollection<SMS.Base.Models.InternationalSMSListModel> groupList = new ObservableCollection<SMS.Base.Models.InternationalSMSListModel>();
                 foreach (SMS.Base.Models.InternationalSMSListModel item in list)
                 {
@@ -760,7 +760,7 @@ namespace SMS.Base.ViewModels
                     MessageBox.Show(SMS.Base.Data.Language.Get("Lang.PleaseCheckTheData"));
                     return;
                 }
-                var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList() ?? null;
+                var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList();
                 ObservableCollection<SMS.Base.Models.InternationalSMSListModel> groupList = new ObservableCollection<SMS.Base.Models.InternationalSMSListModel>();
                 foreach (SMS.Base.Models.InternationalSMSListModel item in list)
                 {

@@ -138,7 +138,7 @@ namespace SMS.Base.ViewModels
                     String[] datas = Regex.Split(NumberListText, "\n|\r\n|\r", RegexOptions.IgnoreCase);
                     foreach (var item in datas)
                     {
-                        var data = item.ToString().Trim();
+                        var data = item.Trim();
                         // Blank and whitespace-only lines are dropped, so the numbers list may be
                         // empty even though Verify passed.
                         if (data.Equals(""))
