@@ -8,7 +8,7 @@ namespace SMS.Base.Converters
     /// Turns a code into its localized label; ConverterParameter names the enum group and must not
     /// be null.
     /// </summary>
-    public class EnumConverter : System.Windows.Data.IValueConverter
+    public class EnumConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {

@@ -8,7 +8,7 @@ namespace SMS.Base.Converters
     /// Turns a status code into its localized label; ConverterParameter names the status group and
     /// must not be null.
     /// </summary>
-    public class StatusConverter : System.Windows.Data.IValueConverter
+    public class StatusConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {

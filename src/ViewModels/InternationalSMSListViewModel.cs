@@ -38,8 +38,8 @@ namespace SMS.Base.ViewModels
         public DelegateCommand<DataGrid> OperaterExportCommand { get; private set; }
         public DelegateCommand SelectServiceTypeCommand { get; private set; }
         public DelegateCommand SelectExpressModelCommand { get; private set; }
-        private ObservableCollection<SMS.Base.Models.InternationalSMSListModel> _dataList;
-        private ObservableCollection<SMS.Base.Models.InternationalSMSListModel> _saveData;
+        private ObservableCollection<InternationalSMSListModel> _dataList;
+        private ObservableCollection<InternationalSMSListModel> _saveData;
         private IList<MergedExpressModelListModel> _mergedExpressModelLists;
         private IList<MergedExpressModelListModel> _saveMergedExpressModelLists;
         private IList<MergedServiceTypeListModel> _mergedServiceTypeLists;
@@ -48,7 +48,7 @@ namespace SMS.Base.ViewModels
         /// <summary>
         /// 列表数据
         /// </summary>
-        public ObservableCollection<SMS.Base.Models.InternationalSMSListModel> InternationalSMSDataList
+        public ObservableCollection<InternationalSMSListModel> InternationalSMSDataList
         {
             get { return _dataList; }
             set
@@ -60,7 +60,7 @@ namespace SMS.Base.ViewModels
         /// <summary>
         /// 保存结果数据
         /// </summary>
-        public ObservableCollection<SMS.Base.Models.InternationalSMSListModel> SaveData
+        public ObservableCollection<InternationalSMSListModel> SaveData
         {
             get { return _saveData; }
             set
@@ -515,7 +515,7 @@ namespace SMS.Base.ViewModels
                 {
                     IsLoading = true;
                     //正常查询代码
-                    var response = DataAccess.DataRequestNew.Post<ObservableCollection<SMS.Base.Models.InternationalSMSListModel>>("/OrderSmsService/query", json, 300000);
+                    var response = DataAccess.DataRequestNew.Post<ObservableCollection<InternationalSMSListModel>>("/OrderSmsService/query", json, 300000);
                     if (response.Status == "success") e.Result = response.Data;
                     else MessageBox.Show(response.Message + ",请重试", "提示");
                 };
@@ -527,7 +527,7 @@ namespace SMS.Base.ViewModels
                 worker.RunWorkerCompleted += (sender, e) =>
                 {
                     if (e.Error != null) MessageBox.Show(e.Error.Message + ",请重试", "提示");
-                    var list = e.Error == null ? e.Result as ObservableCollection<SMS.Base.Models.InternationalSMSListModel> : null;
+                    var list = e.Error == null ? e.Result as ObservableCollection<InternationalSMSListModel> : null;
                     if (list != null && list.Count > 0)
                     {
                         if (InternationalSMSDataList == null || InternationalSMSDataList.Count == 0)
@@ -702,7 +702,7 @@ namespace SMS.Base.ViewModels
                 // collection while the Where query is still reading it would throw during
                 // enumeration.
                 var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList();
-                foreach (SMS.Base.Models.InternationalSMSListModel item in list)
+                foreach (InternationalSMSListModel item in list)
                 {
                     // Items are removed from the existing collection in place. After
                     // ReturnSelected, that collection is the same instance as SaveData, so
@@ -733,8 +733,8 @@ namespace SMS.Base.ViewModels
                 // Unlike RemoveSelectedItem, this builds a new collection and assigns it, so the
                 // grid rebinds and the previous collection, possibly SaveData, is left as it was.
                 var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList();
-                ObservableCollection<SMS.Base.Models.InternationalSMSListModel> groupList = new ObservableCollection<SMS.Base.Models.InternationalSMSListModel>();
-                foreach (SMS.Base.Models.InternationalSMSListModel item in list)
+                ObservableCollection<InternationalSMSListModel> groupList = new ObservableCollection<InternationalSMSListModel>();
+                foreach (InternationalSMSListModel item in list)
                 {
                     groupList.Add(item);
                 }
@@ -761,8 +761,8 @@ namespace SMS.Base.ViewModels
                     return;
                 }
                 var list = InternationalSMSDataList.Where(i => i.IsSelected).ToList();
-                ObservableCollection<SMS.Base.Models.InternationalSMSListModel> groupList = new ObservableCollection<SMS.Base.Models.InternationalSMSListModel>();
-                foreach (SMS.Base.Models.InternationalSMSListModel item in list)
+                ObservableCollection<InternationalSMSListModel> groupList = new ObservableCollection<InternationalSMSListModel>();
+                foreach (InternationalSMSListModel item in list)
                 {
                     groupList.Add(item);
                 }
