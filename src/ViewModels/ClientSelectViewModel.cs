@@ -134,11 +134,11 @@ namespace SMS.Base.ViewModels
                     foreach (DataRow item in temp.Rows)
                     {
                         string clientName = "" + item["NAME"];
-                        string clientCode = "" + item["MANAGER_NAME"];
+                        string managerName = "" + item["MANAGER_NAME"];
 
                         // Case-insensitive substring match on name or manager name. For example,
                         // "li" matches "LI Ming".
-                        if (!string.IsNullOrWhiteSpace(keyWord) && clientName.ToUpper().IndexOf(keyWord.ToUpper()) < 0 && clientCode.ToUpper().IndexOf(keyWord.ToUpper()) < 0) continue;
+                        if (!string.IsNullOrWhiteSpace(keyWord) && clientName.ToUpper().IndexOf(keyWord.ToUpper()) < 0 && managerName.ToUpper().IndexOf(keyWord.ToUpper()) < 0) continue;
 
                         DataRow row = dt.NewRow();
                         row["ID"] = item["ID"];
@@ -179,13 +179,13 @@ namespace SMS.Base.ViewModels
 
             foreach (DataRow row in this.Data.Rows)
             {
-                var _clientId = row["ID"].Convert<int?>();
-                var _clientName = row["NAME"].Convert<string>() ?? "";
+                var clientId = row["ID"].Convert<int?>();
+                var clientName = row["NAME"].Convert<string>() ?? "";
                 var check = row["IsSelected"].Convert<bool?>();
                 if (check.HasValue && check.Value == true)
                 {
-                    win.MultipleClientId.Add(_clientId);
-                    win.MultipleClientName.Add(_clientName);
+                    win.MultipleClientId.Add(clientId);
+                    win.MultipleClientName.Add(clientName);
                     win.MultipleReturnRow.Add(row);
                 }
             }
